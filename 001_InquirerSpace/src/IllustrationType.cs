@@ -1,0 +1,9 @@
+namespace InquirerSpace
+{
+    public enum IllustrationType
+    {
+        Nothing,
+        Picture,
+        ProgramFragment
+    }
+}
