@@ -152,7 +152,7 @@ namespace InquirerProgram
         {
             // Only text illustrations are drawn here, in 8-point monospace from the top-left
             // corner. Image illustrations are shown as the panel's background image instead.
-            if (this.IllustrationTypeOfPath1 == IllustrationType.Text)
+            if (this.IllustrationTypeOfPath1 == IllustrationType.ProgramFragment)
             {
                 Graphics graph = e.Graphics;
                 Font MyDrawingFont = new Font(FontFamily.GenericMonospace, 8, FontStyle.Regular, GraphicsUnit.Point);
@@ -165,7 +165,7 @@ namespace InquirerProgram
         /// </summary>
         private void panel2_Paint(object sender, PaintEventArgs e)
         {
-            if (this.IllustrationTypeOfPath2 == IllustrationType.Text)
+            if (this.IllustrationTypeOfPath2 == IllustrationType.ProgramFragment)
             {
                 Graphics graph = e.Graphics;
                 Font MyDrawingFont = new Font(FontFamily.GenericMonospace, 8, FontStyle.Regular, GraphicsUnit.Point);
@@ -306,9 +306,9 @@ namespace InquirerProgram
             String resPath = Path.GetDirectoryName(PathToQuestions) + @"\" + Path.GetFileNameWithoutExtension(PathToQuestions) + " resources" + @"\";
             this.IllustrationTypeOfPath1 = question.IllustrationTypeFig1;
             this.IllustrationTypeOfPath2 = question.IllustrationTypeFig2;
-            if (this.IllustrationTypeOfPath1 != IllustrationType.None)
+            if (this.IllustrationTypeOfPath1 != IllustrationType.Nothing)
             {
-                if (this.IllustrationTypeOfPath1 == IllustrationType.Image)
+                if (this.IllustrationTypeOfPath1 == IllustrationType.Picture)
                 {
                     // Images come from a folder named after the questions file. For
                     // C:\q\questions.xml and the third question this is C:\q\questions
@@ -331,9 +331,9 @@ namespace InquirerProgram
                     this.Refresh();
                 }
             }
-            if (this.IllustrationTypeOfPath2 != IllustrationType.None)
+            if (this.IllustrationTypeOfPath2 != IllustrationType.Nothing)
             {
-                if (this.IllustrationTypeOfPath2 == IllustrationType.Image)
+                if (this.IllustrationTypeOfPath2 == IllustrationType.Picture)
                 {
                     this.Figure2 = "" + resPath + "pic" + CurrentQuestionNumber + "_2.bmp";
                     if (File.Exists(this.Figure2))
@@ -380,8 +380,8 @@ namespace InquirerProgram
             this.rbVariant5.Visible = false;
             // Puts the Start/Check button back into start mode.
             this.JustLoaded = true;
-            this.IllustrationTypeOfPath1 = IllustrationType.None;
-            this.IllustrationTypeOfPath2 = IllustrationType.None;
+            this.IllustrationTypeOfPath1 = IllustrationType.Nothing;
+            this.IllustrationTypeOfPath2 = IllustrationType.Nothing;
             this.Figure1 = "";
             this.Figure2 = "";
 
