@@ -227,6 +227,10 @@ namespace InquirerSpace
                 {
                     ques.TopicNumber = -1;
                 }
+                else if (ques.TopicNumber > index)
+                {
+                    ques.TopicNumber--;
+                }
             }
             topics.RemoveAt(index);
         }
@@ -408,7 +412,7 @@ namespace InquirerSpace
                     int l = searchFirstCirilicLetter(f, q.Text);
                     if (l == -1)
                     {
-                        l = q.Text.Length - 1;
+                        l = q.Text.Length + 1;
                     }
                     else
                     {
@@ -418,7 +422,7 @@ namespace InquirerSpace
                             int l2 = searchFirstCirilicLetter(f2, q.Text);
                             if (l2 == -1)
                             {
-                                l2 = q.Text.Length-1;
+                                l2 = q.Text.Length + 1;
                             }
                             q.IllustrationTypeFig2 = IllustrationType.ProgramFragment;
                             q.Fig2 = q.Text.Substring(f2, l2 - f2-1);
