@@ -70,12 +70,12 @@ namespace InquirerProgram
         private void loadQuestionsHelper(String fileName)
         {
             ResetQuestioning();
-            this.PathToQuestions = fileName;
 
-            // This runs after PathToQuestions is reassigned, so the check for an existing
-            // report.html and any saved report use the new file's folder. Statistics still holds
-            // the previous run here, because ResetQuestioning does not clear it.
+            // This runs before PathToQuestions is reassigned, so the check for an existing
+            // report.html and any saved report use the previous file's folder. Statistics still
+            // holds the previous run here, because ResetQuestioning does not clear it.
             SuggestToSaveReport();
+            this.PathToQuestions = fileName;
 
             Boolean success = true;
             try
@@ -310,11 +310,10 @@ namespace InquirerProgram
             {
                 if (this.IllustrationTypeOfPath1 == IllustrationType.Picture)
                 {
-                    // Images come from a folder named after the questions file. For
-                    // C:\q\questions.xml and the third question this is C:\q\questions
-                    // resources\pic3_1.bmp. The number is the position in the current run, counted
-                    // from 1.
-                    this.Figure1 = "" + resPath + "pic" + CurrentQuestionNumber + "_1.bmp";
+                    // Images come from a folder named after the questions file, under the name
+                    // SaveToFile stored in Fig1. For C:\q\questions.xml and the third question of
+                    // the file this is C:\q\questions resources\pic3_1.bmp.
+                    this.Figure1 = "" + resPath + question.Fig1;
                     if (File.Exists(this.Figure1))
                     {
                         // Image.FromFile keeps the file open until the image is disposed, which
@@ -335,7 +334,7 @@ namespace InquirerProgram
             {
                 if (this.IllustrationTypeOfPath2 == IllustrationType.Picture)
                 {
-                    this.Figure2 = "" + resPath + "pic" + CurrentQuestionNumber + "_2.bmp";
+                    this.Figure2 = "" + resPath + question.Fig2;
                     if (File.Exists(this.Figure2))
                     {
                         this.panel2.BackgroundImage = Image.FromFile(this.Figure2);
