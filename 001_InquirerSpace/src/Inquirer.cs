@@ -2,6 +2,7 @@ namespace InquirerSpace
 {
     using System;
     using System.Collections.Generic;
+    using System.Runtime.Serialization;
     using System.Runtime.Serialization.Formatters.Binary;
     using System.Text;
     using System.Web;
@@ -85,6 +86,7 @@ namespace InquirerSpace
                     Directory.Move(TempDir + "__temp", TempDir);
 
                 }
+                throw;
             }
 
             if (Directory.Exists(TempDir + "__temp"))
@@ -108,13 +110,27 @@ namespace InquirerSpace
         }
 
 
+        // Из файла вопросов читаются только те типы, которые в него записывает SaveToFile
+        private class QuestionsFileBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type != typeof(List<Question>) && type != typeof(Question) && type != typeof(IllustrationType) && type != typeof(List<String>))
+                    throw new SerializationException("Недопустимый тип в файле вопросов: " + typeName);
+                return type;
+            }
+        }
+
         public void AddFromFile(string PathToQuestions, string TempFilesDirectory)
         {
             using (FileStream fs = File.Open(PathToQuestions, FileMode.Open))
             {
                 BinaryFormatter bin = new BinaryFormatter();
+                bin.Binder = new QuestionsFileBinder();
                 List<Question> NewQuestions = (List<Question>)bin.Deserialize(fs);
                 List<String> NewTopics = (List<String>)bin.Deserialize(fs);
+                string prefix = Questions.Count > 0 ? Questions.Count + "_" : "";
                 if (Questions.Count > 0)
                 {
                     List<Question> CopiedNewQuestions;
@@ -145,16 +161,22 @@ namespace InquirerSpace
                     Topics.AddRange(NewTopics);
                 }
                 Questions.AddRange(NewQuestions);
-                //Копируем загружаемые иллюстрации во временную папку
+                //Копируем загружаемые иллюстрации во временную папку; добавленные к уже загруженным
+                //вопросам получают приставку, чтобы не совпасть по имени с прежними рисунками
                 if (TempFilesDirectory.Length != 0)
                 {
+                    foreach (Question ques in NewQuestions)
+                    {
+                        if (ques.IllustrationTypeFig1 == IllustrationType.Picture) ques.Fig1 = prefix + ques.Fig1;
+                        if (ques.IllustrationTypeFig2 == IllustrationType.Picture) ques.Fig2 = prefix + ques.Fig2;
+                    }
                     string TempDir = Path.GetDirectoryName(PathToQuestions) + @"\" + Path.GetFileNameWithoutExtension(PathToQuestions)+" resources";
                     if (Directory.Exists(TempDir))
                     {
                         string[] files = Directory.GetFiles(TempDir);
                         foreach (string s in files)
                         {
-                            File.Copy(s, TempFilesDirectory + Path.GetFileName(s));
+                            File.Copy(s, TempFilesDirectory + prefix + Path.GetFileName(s));
                         }
                     }
                 }
@@ -259,7 +281,7 @@ namespace InquirerSpace
                 {
                     HTW.RenderBeginTag("TopicName");
                     HTW.RenderBeginTag(HtmlTextWriterTag.B);
-                    HTW.Write(topics[index]);
+                    HTW.Write(index >= 0 ? topics[index] : "");
                     HTW.RenderEndTag();
                     HTW.RenderEndTag();
                     HTW.WriteLine();
@@ -275,11 +297,11 @@ namespace InquirerSpace
                     HTW.RenderBeginTag(HtmlTextWriterTag.B);
                     HTW.Write("№ вопроса");
                     HTW.RenderEndTag();
+                    HTW.RenderEndTag();
 
                     HTW.RenderBeginTag(HtmlTextWriterTag.Td);
                     HTW.RenderBeginTag(HtmlTextWriterTag.B);
                     HTW.Write("Статус ответа");
-                    HTW.RenderEndTag();
                     HTW.RenderEndTag();
                     HTW.RenderEndTag();
 
@@ -293,7 +315,7 @@ namespace InquirerSpace
 
                             HTW.RenderBeginTag(HtmlTextWriterTag.Td);
                             HTW.Write((kol + 1).ToString());
-
+                            HTW.RenderEndTag();
 
                             HTW.RenderBeginTag(HtmlTextWriterTag.Td);
                             if (Statistics.Answers[kol])
@@ -304,7 +326,6 @@ namespace InquirerSpace
                             {
                                 HTW.Write("ошибка");
                             }
-                            HTW.RenderEndTag();
                             HTW.RenderEndTag();
                             HTW.RenderEndTag();
                             HTW.WriteLine();
@@ -321,10 +342,10 @@ namespace InquirerSpace
                 HTW.WriteLine("Количество пройденных тем: " + topicsOfQuestions.Count);
                 HTW.WriteBreak();
                 HTW.WriteLine();
-                HTW.Write("Правильных ответов: " + Statistics.CorrectAnswers + " (" + Math.Round(((decimal)Statistics.CorrectAnswers * 100) / (decimal)(Statistics.Answers.Count), 2) + "%)");
+                HTW.Write("Правильных ответов: " + Statistics.CorrectAnswers + " (" + (Statistics.Answers.Count == 0 ? 0 : Math.Round(((decimal)Statistics.CorrectAnswers * 100) / (decimal)(Statistics.Answers.Count), 2)) + "%)");
                 HTW.WriteBreak();
                 HTW.WriteLine();
-                HTW.Write("Неправильных ответов: " + Statistics.IncorrectAnswers + " (" + Math.Round(((decimal)Statistics.IncorrectAnswers * 100) / (decimal)(Statistics.Answers.Count), 2) + "%)");
+                HTW.Write("Неправильных ответов: " + Statistics.IncorrectAnswers + " (" + (Statistics.Answers.Count == 0 ? 0 : Math.Round(((decimal)Statistics.IncorrectAnswers * 100) / (decimal)(Statistics.Answers.Count), 2)) + "%)");
                 HTW.WriteBreak();
                 HTW.WriteLine();
                 HTW.Write("Отвеченных вопросов: " + Statistics.Answers.Count);

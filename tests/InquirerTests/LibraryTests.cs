@@ -4,6 +4,8 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using Xunit;
 using static InquirerTests.Helpers;
@@ -12,6 +14,19 @@ namespace InquirerTests
 {
     public class LibraryTests
     {
+        // Чужой тип в файле вопросов: отмечает, что его объект был создан
+        [System.Serializable]
+        public class Probe
+        {
+            public static bool Created;
+
+            [OnDeserialized]
+            private void Deserialized(StreamingContext context)
+            {
+                Created = true;
+            }
+        }
+
         [Fact]
         public void L1_SaveToFileCopiesPicturesUnderNewNamesAndKeepsQuestions()
         {
@@ -30,14 +45,22 @@ namespace InquirerTests
             Assert.Equal(2, loaded.GetQuestionsQuantity());
             Assert.Equal("pic2_2.png", loaded.GetQuestionByNumber(2).Fig2);
             Assert.Equal(2, loaded.GetQuestionByNumber(2).CorrectAnswer);
+
+            // Рисунка pic2_2.png в папке рисунков нет: сохранение сообщает об ошибке
+            Assert.ThrowsAny<IOException>(() => WriteQuiz(NewFolder(), new[] { "Тема" }, new[] { picture }, pictures));
         }
 
         [Fact]
         public void L2_AddFromFileRenumbersTopics_LoadFromFileCopiesIllustrations()
         {
             string first = WriteQuiz(NewFolder(), new[] { "А", "Б" }, new[] { NewQuestion(1, "Первый", 1, "да", "нет") });
+            string pictures = NewFolder() + Path.DirectorySeparatorChar;
+            File.WriteAllText(pictures + "a.bmp", "");
+            Question withPicture = NewQuestion(1, "Второй", 1, "да", "нет");
+            withPicture.IllustrationTypeFig1 = IllustrationType.Picture;
+            withPicture.Fig1 = "a.bmp";
             string secondFolder = NewFolder();
-            string second = WriteQuiz(secondFolder, new[] { "Б", "В" }, new[] { NewQuestion(1, "Второй", 1, "да", "нет"), NewQuestion(0, "Третий", 1, "да", "нет") });
+            string second = WriteQuiz(secondFolder, new[] { "Б", "В" }, new[] { withPicture, NewQuestion(0, "Третий", 1, "да", "нет") }, pictures);
             Inquirer inquirer = new Inquirer(first, "");
             inquirer.AddFromFile(second, "");
             Assert.Equal(new List<string> { "А", "Б", "В" }, inquirer.Topics);
@@ -52,6 +75,18 @@ namespace InquirerTests
             inquirer.LoadFromFile(second, temp);
             Assert.Equal(2, inquirer.GetQuestionsQuantity());
             Assert.Equal(new[] { temp + "pic1_1.bmp" }, Directory.GetFiles(temp));
+
+            // Рисунки добавленного файла не совпадают по имени с уже загруженными
+            inquirer.AddFromFile(second, temp);
+            Assert.Equal("2_pic1_1.bmp", inquirer.GetQuestionByNumber(3).Fig1);
+            Assert.Equal(new[] { temp + "2_pic1_1.bmp", temp + "pic1_1.bmp" }, Directory.GetFiles(temp).OrderBy(f => f));
+
+            // Файл с объектом чужого типа не читается, и этот объект не создается
+            string foreign = Path.Combine(NewFolder(), "foreign.dat");
+            using (FileStream fs = File.Create(foreign))
+                new BinaryFormatter().Serialize(fs, new Probe());
+            Assert.ThrowsAny<System.Exception>(() => new Inquirer(foreign, ""));
+            Assert.False(Probe.Created);
         }
 
         [Fact]
@@ -100,12 +135,17 @@ namespace InquirerTests
             inquirer.SaveDetailedReportToFile(report, statistics);
 
             string html = File.ReadAllText(report);
-            Assert.Matches("Вторая тема(?s).*<td>1<td>верно.*Первая тема.*<td>2<td>ошибка", html);
+            Assert.Matches("Вторая тема(?s).*<td>1</td><td>верно.*Первая тема.*<td>2</td><td>ошибка", html);
             Assert.DoesNotContain("<td>3", html);
             Assert.Contains("Количество пройденных тем: 2", html);
             Assert.Contains("Правильных ответов: 1 (50", html);
             Assert.Contains("Неправильных ответов: 1 (50", html);
             Assert.Contains("Всего вопросов в опроснике: 3", html);
+
+            // После удаления темы ее вопросы остаются без темы, отчет все равно пишется
+            inquirer.DeleteTopic(1);
+            inquirer.SaveDetailedReportToFile(report, statistics);
+            Assert.Contains("<td>1</td><td>верно", File.ReadAllText(report));
         }
 
         [Fact]
