@@ -73,8 +73,10 @@ namespace InquirerProgram
 
             // This runs before PathToQuestions is reassigned, so the check for an existing
             // report.html and any saved report use the previous file's folder. Statistics still
-            // holds the previous run here, because ResetQuestioning does not clear it.
+            // holds the previous run here, because ResetQuestioning does not clear it; after the
+            // offer it is cleared, as that run does not belong to the new questions.
             SuggestToSaveReport();
+            this.Statistics = new InquirerStatistics(0);
             this.PathToQuestions = fileName;
 
             Boolean success = true;
@@ -142,7 +144,10 @@ namespace InquirerProgram
         /// </summary>
         private void chooseTopicsToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            // The previous run does not belong to the questions left after the choice.
+            this.Statistics = new InquirerStatistics(0);
             ActivateChooseTopicsDialog();
+            this.chooseTopicsToolStripMenuItem.Enabled = true;
         }
 
         /// <summary>
@@ -155,8 +160,8 @@ namespace InquirerProgram
             if (this.IllustrationTypeOfPath1 == IllustrationType.ProgramFragment)
             {
                 Graphics graph = e.Graphics;
-                Font MyDrawingFont = new Font(FontFamily.GenericMonospace, 8, FontStyle.Regular, GraphicsUnit.Point);
-                graph.DrawString(Figure1, MyDrawingFont, Brushes.Black, 0, 0);
+                using (Font MyDrawingFont = new Font(FontFamily.GenericMonospace, 8, FontStyle.Regular, GraphicsUnit.Point))
+                    graph.DrawString(Figure1, MyDrawingFont, Brushes.Black, 0, 0);
             }
         }
 
@@ -168,8 +173,8 @@ namespace InquirerProgram
             if (this.IllustrationTypeOfPath2 == IllustrationType.ProgramFragment)
             {
                 Graphics graph = e.Graphics;
-                Font MyDrawingFont = new Font(FontFamily.GenericMonospace, 8, FontStyle.Regular, GraphicsUnit.Point);
-                graph.DrawString(Figure2, MyDrawingFont, Brushes.Black, 0, 0);
+                using (Font MyDrawingFont = new Font(FontFamily.GenericMonospace, 8, FontStyle.Regular, GraphicsUnit.Point))
+                    graph.DrawString(Figure2, MyDrawingFont, Brushes.Black, 0, 0);
             }
         }
 
@@ -259,7 +264,7 @@ namespace InquirerProgram
             // the run ends.
             this.CurrentQuestionNumber += 1;
 
-            this.labelTopic.Text = "Тема: " + this.ThisInquirer.Topics[question.TopicNumber];
+            this.labelTopic.Text = "Тема: " + (question.TopicNumber >= 0 ? this.ThisInquirer.Topics[question.TopicNumber] : "");
 
             this.labelQuestionNumber.Text = "Вопрос " + this.CurrentQuestionNumber.ToString() + " из " + this.ThisInquirer.GetQuestionsQuantity() + ":";
             this.labelQuestionText.Text = question.Text;
@@ -304,6 +309,16 @@ namespace InquirerProgram
             // Загрузка иллюстраций к текущему вопросу
 
             String resPath = Path.GetDirectoryName(PathToQuestions) + @"\" + Path.GetFileNameWithoutExtension(PathToQuestions) + " resources" + @"\";
+            // The previous question's pictures are released and its illustrations wiped, so that
+            // none of them stays shown with this question.
+            if (this.panel1.BackgroundImage != null)
+                this.panel1.BackgroundImage.Dispose();
+            this.panel1.BackgroundImage = null;
+            if (this.panel2.BackgroundImage != null)
+                this.panel2.BackgroundImage.Dispose();
+            this.panel2.BackgroundImage = null;
+            this.panel1.Invalidate();
+            this.panel2.Invalidate();
             this.IllustrationTypeOfPath1 = question.IllustrationTypeFig1;
             this.IllustrationTypeOfPath2 = question.IllustrationTypeFig2;
             if (this.IllustrationTypeOfPath1 != IllustrationType.Nothing)
@@ -317,7 +332,7 @@ namespace InquirerProgram
                     if (File.Exists(this.Figure1))
                     {
                         // Image.FromFile keeps the file open until the image is disposed, which
-                        // ResetQuestioning does.
+                        // the next question or ResetQuestioning does.
                         this.panel1.BackgroundImage = Image.FromFile(this.Figure1);
                         panel1.BackgroundImageLayout = ImageLayout.Stretch;
                     }

@@ -79,7 +79,8 @@ namespace InquirerTests
 
             Answer(() => form.Press("chooseTopicsToolStripMenuItem"), Cancel);
             Assert.Equal(0, form.Get<Inquirer>("ThisInquirer").GetQuestionsQuantity());
-            Answer(form.Close, d => d.Close());
+            // Прерванный опрос не относится к оставшимся вопросам: отчет о нем не предлагается
+            Answer(form.Close);
         }
 
         [Fact]
@@ -102,6 +103,12 @@ namespace InquirerTests
             Assert.Equal(IllustrationType.ProgramFragment, form.Get<IllustrationType>("IllustrationTypeOfPath1"));
             Assert.Equal("print(1)", form.Get<string>("Figure1"));
             form.Close();
+
+            // Вопрос без темы
+            form = Start(WriteQuiz(NewFolder(), new string[0], new[] { NewQuestion(-1, "Без темы", 1, "да", "нет") }));
+            form.Press("btnCheckStart");
+            Assert.Equal("Тема: ", form.Get<Label>("labelTopic").Text);
+            form.Close();
         }
 
         [Fact]
@@ -116,12 +123,16 @@ namespace InquirerTests
             Question second = NewQuestion(1, "Второй", 1, "да", "нет");
             second.IllustrationTypeFig2 = IllustrationType.Picture;
             second.Fig2 = "b.png";
-            string path = WriteQuiz(NewFolder(), new[] { "А", "Б" }, new[] { first, second }, pictures);
+            string path = WriteQuiz(NewFolder(), new[] { "А", "Б" }, new[] { first, second, NewQuestion(1, "Третий", 1, "да", "нет") }, pictures);
             Form form = Start(path, d => { d.Get<CheckedListBox>("clbTopics").SetItemChecked(0, false); Accept(d); });
             form.Press("btnCheckStart");
             Assert.Null(form.Get<Panel>("panel1").BackgroundImage);
             Assert.Equal(new Size(30, 20), form.Get<Panel>("panel2").BackgroundImage.Size);
-            form.Close();
+            // У следующего вопроса рисунка нет, и прежний не остается
+            Choose(form, 1);
+            form.Press("btnNext");
+            Assert.Null(form.Get<Panel>("panel2").BackgroundImage);
+            Answer(form.Close, d => d.Close());
         }
 
         [Fact]
@@ -176,6 +187,8 @@ namespace InquirerTests
             string folder = NewFolder();
             Form form = Start(TwoQuestions(folder), Accept);
             form.Press("btnCheckStart");
+            form.Press("detailedToolStripMenuItem");
+            Assert.Contains("Правильных ответов: 0 (0%)", File.ReadAllText(folder + @"\" + "report.html"));
             Choose(form, 1);
             form.Press("detailedToolStripMenuItem");
             Assert.Contains("ошибка", File.ReadAllText(folder + @"\" + "report.html"));
@@ -195,7 +208,8 @@ namespace InquirerTests
             Assert.Contains("верно", File.ReadAllText(folder1 + @"\" + "report.html"));
             Assert.False(File.Exists(folder2 + @"\" + "report.html"));
             Assert.Equal("Загружено 2 вопроса(ов) из файла quiz.dat.", form.Get<Label>("labelStatus").Text);
-            Answer(form.Close, d => d.Close());
+            // Отчет о прежнем опросе больше не предлагается, теперь рядом с новым файлом
+            Answer(form.Close);
         }
 
         [Fact]
