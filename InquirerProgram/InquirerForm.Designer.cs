@@ -300,7 +300,7 @@ namespace InquirerProgram
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "InquirerForm";
             this.Text = "Опросник";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.InquirerForm_Leave);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.InquirerForm_FormClosing);
             this.Load += new System.EventHandler(this.InquirerForm_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();

@@ -125,14 +125,14 @@ namespace InquirerProgram
             // The report goes to report.html beside the questions file. It is then opened through
             // the shell with whatever program handles .html, and a failure to launch is ignored.
             this.ThisInquirer.SaveDetailedReportToFile(Path.GetDirectoryName(PathToQuestions) + @"\" + "report.html", this.Statistics);
-            using (Process iep = new Process())
+            using (Process reportProcess = new Process())
             {
-                iep.StartInfo.FileName = Path.GetDirectoryName(PathToQuestions) + @"\" + "report.html";
-                iep.StartInfo.CreateNoWindow = false;
-                iep.StartInfo.WorkingDirectory = Path.GetDirectoryName(PathToQuestions);
+                reportProcess.StartInfo.FileName = Path.GetDirectoryName(PathToQuestions) + @"\" + "report.html";
+                reportProcess.StartInfo.CreateNoWindow = false;
+                reportProcess.StartInfo.WorkingDirectory = Path.GetDirectoryName(PathToQuestions);
                 try
                 {
-                    iep.Start();
+                    reportProcess.Start();
                 }
                 catch
                 { }
@@ -368,7 +368,7 @@ namespace InquirerProgram
         /// <summary>
         /// Обработчик события закрытия формы InquirerForm
         /// </summary>
-        private void InquirerForm_Leave(object sender, EventArgs e)
+        private void InquirerForm_FormClosing(object sender, EventArgs e)
         {
             SuggestToSaveReport();
         }
@@ -441,8 +441,8 @@ namespace InquirerProgram
             if (this.ThisInquirer.Topics.Count > 0)
             {
                 // The list is given to the topic dialog and then used as the filter.
-                List<Int32> tmp = new List<int>();
-                ChooseTopicsForm chooseTopicsForm = new ChooseTopicsForm(this.ThisInquirer.Topics, tmp);
+                List<Int32> chosenTopics = new List<int>();
+                ChooseTopicsForm chooseTopicsForm = new ChooseTopicsForm(this.ThisInquirer.Topics, chosenTopics);
                 DialogResult dlgResult = chooseTopicsForm.ShowDialog();
                 if (dlgResult != DialogResult.OK)
                 {
@@ -451,7 +451,7 @@ namespace InquirerProgram
                     this.ThisInquirer = new Inquirer();
                     return;
                 }
-                this.ThisInquirer.ApplyTopicsFilter(tmp);
+                this.ThisInquirer.ApplyTopicsFilter(chosenTopics);
             }
         }
     }

@@ -33,42 +33,42 @@ namespace InquirerSpace
         // Сохранение опросника в файл
         public void SaveToFile(String PathToQuestions,string TempFilesDirectory)
         {
-            String TempDir = Path.GetDirectoryName(PathToQuestions) + @"\" + Path.GetFileNameWithoutExtension(PathToQuestions) + " resources";
-            if (Directory.Exists(TempDir))
+            String ResourcesDir = Path.GetDirectoryName(PathToQuestions) + @"\" + Path.GetFileNameWithoutExtension(PathToQuestions) + " resources";
+            if (Directory.Exists(ResourcesDir))
             {
-                Directory.Move(TempDir, TempDir + "__temp");
+                Directory.Move(ResourcesDir, ResourcesDir + "__temp");
             }
             
             try
             {
-                int nn = 0;
+                int questionNumber = 0;
                 foreach (Question ques in Questions)
                 {
-                    nn++;
+                    questionNumber++;
                     if (ques.IllustrationTypeFig1 == IllustrationType.Picture)
                     {
-                        string newFileName = @"pic" + nn.ToString() + @"_1" + Path.GetExtension(ques.Fig1);
+                        string newFileName = @"pic" + questionNumber.ToString() + @"_1" + Path.GetExtension(ques.Fig1);
                         string oldFile = TempFilesDirectory + ques.Fig1;
-                        string NewFile = Path.GetDirectoryName(PathToQuestions) + @"\" + Path.GetFileNameWithoutExtension(PathToQuestions) + " resources" + @"\";
+                        string ResourcesPath = Path.GetDirectoryName(PathToQuestions) + @"\" + Path.GetFileNameWithoutExtension(PathToQuestions) + " resources" + @"\";
                         
-                        if (!Directory.Exists(NewFile))
+                        if (!Directory.Exists(ResourcesPath))
                         {
-                            Directory.CreateDirectory(NewFile);
+                            Directory.CreateDirectory(ResourcesPath);
                         }
-                        File.Copy(oldFile, NewFile + newFileName, true);
+                        File.Copy(oldFile, ResourcesPath + newFileName, true);
                         ques.Fig1 = newFileName;
                     }
                     if (ques.IllustrationTypeFig2 == IllustrationType.Picture)
                     {
-                        string newFileName = @"pic" + nn.ToString() + @"_2" + Path.GetExtension(ques.Fig2);
+                        string newFileName = @"pic" + questionNumber.ToString() + @"_2" + Path.GetExtension(ques.Fig2);
                         string oldFile = TempFilesDirectory + ques.Fig2;
-                        string NewFile = Path.GetDirectoryName(PathToQuestions) + @"\" + Path.GetFileNameWithoutExtension(PathToQuestions) + " resources" + @"\";
+                        string ResourcesPath = Path.GetDirectoryName(PathToQuestions) + @"\" + Path.GetFileNameWithoutExtension(PathToQuestions) + " resources" + @"\";
                         
-                        if (!Directory.Exists(NewFile))
+                        if (!Directory.Exists(ResourcesPath))
                         {
-                            Directory.CreateDirectory(NewFile);
+                            Directory.CreateDirectory(ResourcesPath);
                         }
-                        File.Copy(oldFile, NewFile + newFileName, true);
+                        File.Copy(oldFile, ResourcesPath + newFileName, true);
                         ques.Fig2 = newFileName;
                     }
                 }
@@ -81,17 +81,17 @@ namespace InquirerSpace
             }
             catch
             {
-                if (Directory.Exists(TempDir + "__temp") )
+                if (Directory.Exists(ResourcesDir + "__temp") )
                 {
-                    Directory.Move(TempDir + "__temp", TempDir);
+                    Directory.Move(ResourcesDir + "__temp", ResourcesDir);
 
                 }
                 throw;
             }
 
-            if (Directory.Exists(TempDir + "__temp"))
+            if (Directory.Exists(ResourcesDir + "__temp"))
             {
-                Directory.Delete(TempDir + "__temp", true);
+                Directory.Delete(ResourcesDir + "__temp", true);
 
             }
 
@@ -170,10 +170,10 @@ namespace InquirerSpace
                         if (ques.IllustrationTypeFig1 == IllustrationType.Picture) ques.Fig1 = prefix + ques.Fig1;
                         if (ques.IllustrationTypeFig2 == IllustrationType.Picture) ques.Fig2 = prefix + ques.Fig2;
                     }
-                    string TempDir = Path.GetDirectoryName(PathToQuestions) + @"\" + Path.GetFileNameWithoutExtension(PathToQuestions)+" resources";
-                    if (Directory.Exists(TempDir))
+                    string ResourcesDir = Path.GetDirectoryName(PathToQuestions) + @"\" + Path.GetFileNameWithoutExtension(PathToQuestions)+" resources";
+                    if (Directory.Exists(ResourcesDir))
                     {
-                        string[] files = Directory.GetFiles(TempDir);
+                        string[] files = Directory.GetFiles(ResourcesDir);
                         foreach (string s in files)
                         {
                             File.Copy(s, TempFilesDirectory + prefix + Path.GetFileName(s));
@@ -270,11 +270,11 @@ namespace InquirerSpace
                 HTW.RenderEndTag();
                 HTW.WriteLine();
                 List<int> topicsOfQuestions = new List<int>();
-                for (int kol = 0; kol < Statistics.Answers.Count; kol++)
+                for (int i = 0; i < Statistics.Answers.Count; i++)
                 {
-                    if (!topicsOfQuestions.Contains(Questions[kol].TopicNumber))
+                    if (!topicsOfQuestions.Contains(Questions[i].TopicNumber))
                     {
-                        topicsOfQuestions.Add(Questions[kol].TopicNumber);
+                        topicsOfQuestions.Add(Questions[i].TopicNumber);
                     }
                 }
                 foreach (int index in topicsOfQuestions)
@@ -307,18 +307,18 @@ namespace InquirerSpace
 
                     HTW.RenderEndTag();
                     HTW.WriteLine();
-                    for (int kol = 0; kol < Statistics.Answers.Count; kol++)
+                    for (int i = 0; i < Statistics.Answers.Count; i++)
                     {
-                        if (Questions[kol].TopicNumber == index)
+                        if (Questions[i].TopicNumber == index)
                         {
                             HTW.RenderBeginTag(HtmlTextWriterTag.Tr);
 
                             HTW.RenderBeginTag(HtmlTextWriterTag.Td);
-                            HTW.Write((kol + 1).ToString());
+                            HTW.Write((i + 1).ToString());
                             HTW.RenderEndTag();
 
                             HTW.RenderBeginTag(HtmlTextWriterTag.Td);
-                            if (Statistics.Answers[kol])
+                            if (Statistics.Answers[i])
                             {
                                 HTW.Write("верно");
                             }
