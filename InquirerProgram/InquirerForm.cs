@@ -328,7 +328,7 @@ namespace InquirerProgram
                     // Images come from a folder named after the questions file, under the name
                     // SaveToFile stored in Fig1. For C:\q\questions.xml and the third question of
                     // the file this is C:\q\questions resources\pic3_1.bmp.
-                    this.Figure1 = "" + resPath + question.Fig1;
+                    this.Figure1 = resPath + question.Fig1;
                     if (File.Exists(this.Figure1))
                     {
                         // Image.FromFile keeps the file open until the image is disposed, which
@@ -349,7 +349,7 @@ namespace InquirerProgram
             {
                 if (this.IllustrationTypeOfPath2 == IllustrationType.Picture)
                 {
-                    this.Figure2 = "" + resPath + question.Fig2;
+                    this.Figure2 = resPath + question.Fig2;
                     if (File.Exists(this.Figure2))
                     {
                         this.panel2.BackgroundImage = Image.FromFile(this.Figure2);

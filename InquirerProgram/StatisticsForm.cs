@@ -31,7 +31,7 @@ namespace InquirerProgram
         {
             if (answered == 0)
                 return 0;
-            return Math.Round(((decimal)count * 100) / (decimal)answered, 2);
+            return Math.Round(((decimal)count * 100) / answered, 2);
         }
     }
 }

@@ -133,8 +133,7 @@ namespace InquirerSpace
                 string prefix = Questions.Count > 0 ? Questions.Count + "_" : "";
                 if (Questions.Count > 0)
                 {
-                    List<Question> CopiedNewQuestions;
-                    CopiedNewQuestions= new List<Question>(NewQuestions);
+                    List<Question> CopiedNewQuestions = new List<Question>(NewQuestions);
                     List<int> OldTopicNumbers = CopiedNewQuestions.ConvertAll(q => q.TopicNumber);
                     foreach (String topic in NewTopics)
                     {
@@ -215,8 +214,7 @@ namespace InquirerSpace
         {
             if ((0 < From) && (From <= Questions.Count) && (0 < To) && (To <= Questions.Count))
             {
-                Question QuestionTemp;
-                QuestionTemp = Questions[From-1];
+                Question QuestionTemp = Questions[From-1];
                 Questions.RemoveAt(From-1);
                 Questions.Insert(To-1, QuestionTemp);
             }
@@ -342,10 +340,10 @@ namespace InquirerSpace
                 HTW.WriteLine("Количество пройденных тем: " + topicsOfQuestions.Count);
                 HTW.WriteBreak();
                 HTW.WriteLine();
-                HTW.Write("Правильных ответов: " + Statistics.CorrectAnswers + " (" + (Statistics.Answers.Count == 0 ? 0 : Math.Round(((decimal)Statistics.CorrectAnswers * 100) / (decimal)(Statistics.Answers.Count), 2)) + "%)");
+                HTW.Write("Правильных ответов: " + Statistics.CorrectAnswers + " (" + (Statistics.Answers.Count == 0 ? 0 : Math.Round(((decimal)Statistics.CorrectAnswers * 100) / Statistics.Answers.Count, 2)) + "%)");
                 HTW.WriteBreak();
                 HTW.WriteLine();
-                HTW.Write("Неправильных ответов: " + Statistics.IncorrectAnswers + " (" + (Statistics.Answers.Count == 0 ? 0 : Math.Round(((decimal)Statistics.IncorrectAnswers * 100) / (decimal)(Statistics.Answers.Count), 2)) + "%)");
+                HTW.Write("Неправильных ответов: " + Statistics.IncorrectAnswers + " (" + (Statistics.Answers.Count == 0 ? 0 : Math.Round(((decimal)Statistics.IncorrectAnswers * 100) / Statistics.Answers.Count, 2)) + "%)");
                 HTW.WriteBreak();
                 HTW.WriteLine();
                 HTW.Write("Отвеченных вопросов: " + Statistics.Answers.Count);
@@ -410,7 +408,7 @@ namespace InquirerSpace
             int i = 0;
             for (; i < str.Length; i++)
             {
-                if (((1072 <= str[i]) && ((str[i] <= 1103))))
+                if ((('а' <= str[i]) && (str[i] <= 'я')))
                 {
                     break;
                 }
